@@ -59,6 +59,7 @@ public static class Example
 		Put("highScore", -10, 0).transform.SetParent(Put("scoreBackground", -10, 0).transform);
 		Put("boton1", -0.4927234f, -0.25f, "PlayButton", 0.5f, 0.25f).AddComponent<Click>();
 		Put("boton2", 0.5757387f, -0.25f, "ScoreButton", 0.5f, 0.25f).AddComponent<Click>();
+		game.scoreText.text = "0";
 		game.font = new Font();
 		game.splat = new AudioClip { name = "splat" };
 		return game;

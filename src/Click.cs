@@ -26,7 +26,7 @@ public class Click : MonoBehaviour {
 			if (tag=="PlayButton")
 			{
 				com = GameObject.Find("Main Camera");
-				PoopGame script = (PoopGame) com.GetComponent("Main");
+				PoopGame script = (PoopGame) com.GetComponent("PoopGame");
 				
 				//starts the startGame() coroutine on the main script
 				StartCoroutine(script.startGame());
@@ -37,7 +37,7 @@ public class Click : MonoBehaviour {
 			if (tag=="ScoreButton")
 			{
 				com = GameObject.Find("Main Camera");
-				 PoopGame script = (PoopGame) com.GetComponent("Main");
+				 PoopGame script = (PoopGame) com.GetComponent("PoopGame");
 				//starts the showScore() coroutine on the main script
 				 StartCoroutine(script.showScore());
 			}
@@ -53,7 +53,7 @@ public class Click : MonoBehaviour {
 				// Runs once for every touch that began this frame, so a multi-finger tap can start
 				// the coroutine more than once.
 				com = GameObject.Find("Main Camera");
-				PoopGame script = (PoopGame) com.GetComponent("Main");
+				PoopGame script = (PoopGame) com.GetComponent("PoopGame");
 				// The coroutine runs on this button's object, so disabling or destroying the
 				// button stops it.
 				StartCoroutine(script.startGame());
@@ -62,7 +62,7 @@ public class Click : MonoBehaviour {
 			if (tag=="ScoreButton")
 			{
 				com = GameObject.Find("Main Camera");
-				PoopGame script = (PoopGame) com.GetComponent("Main");
+				PoopGame script = (PoopGame) com.GetComponent("PoopGame");
 				StartCoroutine(script.showScore());
 			}
 		}

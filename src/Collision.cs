@@ -25,9 +25,9 @@ public class Collision : MonoBehaviour {
 		//the numbers after hitted, tell what character was hit
 		if (other.tag=="Corredor") {
 			// The camera must be named exactly "Main Camera" and carry the component looked up by
-			// the string "Main", or this lookup or cast fails.
+			// the string "PoopGame", or this lookup or cast fails.
 			com = GameObject.Find("Main Camera");
-			PoopGame script = (PoopGame) com.GetComponent("Main");
+			PoopGame script = (PoopGame) com.GetComponent("PoopGame");
 			script.hitted(0);
 		}
 		
@@ -35,25 +35,25 @@ public class Collision : MonoBehaviour {
 		// runs per trigger entry.
 		if (other.tag=="Ciclista") {
 			com = GameObject.Find("Main Camera");
-			PoopGame script = (PoopGame) com.GetComponent("Main");
+			PoopGame script = (PoopGame) com.GetComponent("PoopGame");
 			script.hitted(1);
 		}
 		
 		if (other.tag=="Culturista") {
 			com = GameObject.Find("Main Camera");
-			PoopGame script = (PoopGame) com.GetComponent("Main");
+			PoopGame script = (PoopGame) com.GetComponent("PoopGame");
 			script.hitted(2);
 		}
 		
 		if (other.tag=="Patinador") {
 			com = GameObject.Find("Main Camera");
-			PoopGame script = (PoopGame) com.GetComponent("Main");
+			PoopGame script = (PoopGame) com.GetComponent("PoopGame");
 			script.hitted(3);
 		}
 		
 		if (other.tag=="Perro") {
 			com = GameObject.Find("Main Camera");
-			PoopGame script = (PoopGame) com.GetComponent("Main");
+			PoopGame script = (PoopGame) com.GetComponent("PoopGame");
 			script.hitted(4);
 		}
 	}
