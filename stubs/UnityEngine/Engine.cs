@@ -30,12 +30,12 @@ namespace UnityEngine
 			Input.mouseDown = click;
 			Input.touchCount = tap ? 1 : 0;
 			Input.key = key;
-			foreach (MonoBehaviour script in Components(scene.ToArray()).OfType<MonoBehaviour>().Where(script => !script.started))
+			foreach (MonoBehaviour script in Components().OfType<MonoBehaviour>().Where(script => !script.started))
 			{
 				script.started = true;
 				script.Send("Start");
 			}
-			Collider[] colliders = Components(scene.ToArray()).OfType<Collider>().ToArray();
+			Collider[] colliders = Components().OfType<Collider>().ToArray();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			foreach (Collider one in colliders)
 			{
@@ -52,12 +52,9 @@ namespace UnityEngine
 			{
 				Send(one.gameObject, "OnMouseOver");
 			}
-			foreach (MonoBehaviour script in Components(scene.ToArray()).OfType<MonoBehaviour>().Where(script => script.started))
+			foreach (GameObject thing in scene.ToArray())
 			{
-				if (script.Alive)
-				{
-					script.Send("Update");
-				}
+				Send(thing, "Update");
 			}
 			foreach (var waiting in routines.ToArray().Where(waiting => time >= waiting.at))
 			{
@@ -85,7 +82,7 @@ namespace UnityEngine
 
 		internal static void Later(Object target, float seconds) => timed.Add((target, time + seconds));
 
-		static IEnumerable<Component> Components(GameObject[] things) => things.SelectMany(thing => thing.components.ToArray());
+		static IEnumerable<Component> Components() => scene.ToArray().SelectMany(thing => thing.components.ToArray());
 
 		static void Send(GameObject thing, string message, params object[] args)
 		{
