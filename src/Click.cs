@@ -45,13 +45,13 @@ public class Click : MonoBehaviour {
  
 	//Android input testing
 		for (int i = 0; i < Input.touchCount; i++)
-		if (Input.GetTouch(i).phase == TouchPhase.Began)
+		if (Input.GetTouch(i).phase == TouchPhase.Began && !Input.GetMouseButtonDown(0))
 		{ 
 			//same checks as above
 			if (tag=="PlayButton")
 			{
-				// Runs once for every touch that began this frame, so a multi-finger tap can start
-				// the coroutine more than once.
+				// A touch that also registers as a mouse click was handled above, so it starts no
+				// second coroutine here.
 				com = GameObject.Find("Main Camera");
 				PoopGame script = (PoopGame) com.GetComponent("PoopGame");
 				// The coroutine runs on this button's object, so disabling or destroying the

@@ -65,8 +65,9 @@ public class PoopGame : MonoBehaviour
 		request = new AdRequest.Builder().Build();
 		banner.LoadAd(request);
 		banner.Show();
-		// inGame states as used here: 0 menu, 1 playing, 3 high-score screen, 4 round over. Only 1
-		// lets the player drop, and only 3 or 4 let a tap return to the menu.
+		// inGame states as used here: 0 menu, 1 playing, 2 round over for its first second, 3
+		// high-score screen, 4 round over. Only 1 lets the player drop, and only 3 or 4 let a tap
+		// return to the menu.
 		inGame = 0;
 		change = 1;
 		int x;
@@ -670,7 +671,7 @@ public class PoopGame : MonoBehaviour
 			points.text = "+50";
 			score += 50;
 			// The floating points label is destroyed after one second.
-			Destroy(points, 1);
+			Destroy(points.gameObject, 1);
 			// The marked sprite takes the hit sprite's place, and the plain sprite is sent to its
 			// spawn point off the right edge.
 			corredorCagado.position = corredor.position;
@@ -689,7 +690,7 @@ public class PoopGame : MonoBehaviour
 			points = Instantiate(plusScore, new Vector3(ciclista.position.x, ciclista.position.y + 0.4f, -1), Quaternion.identity) as TextMesh;
 			points.text = "+300";
 			score += 300;
-			Destroy(points, 1);
+			Destroy(points.gameObject, 1);
 			ciclistaCagado.position = ciclista.position;
 			SetPositionX(ciclista, 3.223248f);
 		}
@@ -706,7 +707,7 @@ public class PoopGame : MonoBehaviour
 			points = Instantiate(plusScore, new Vector3(culturista.position.x, culturista.position.y + 0.4f, -1), Quaternion.identity) as TextMesh;
 			points.text = "+10";
 			score += 10;
-			Destroy(points, 1);
+			Destroy(points.gameObject, 1);
 			culturistaCagado.position = culturista.position;
 			SetPositionX(culturista, 1.841713f);
 		}
@@ -723,7 +724,7 @@ public class PoopGame : MonoBehaviour
 			points = Instantiate(plusScore, new Vector3(patinador.position.x, patinador.position.y + 0.4f, -1), Quaternion.identity) as TextMesh;
 			points.text = "+200";
 			score += 200;
-			Destroy(points, 1);
+			Destroy(points.gameObject, 1);
 			patinadorCagado.position = patinador.position;
 			SetPositionX(patinador, 3.423115f);
 		}
@@ -740,7 +741,7 @@ public class PoopGame : MonoBehaviour
 			points = Instantiate(plusScore, new Vector3(perro.position.x, perro.position.y + 0.4f, -1), Quaternion.identity) as TextMesh;
 			points.text = "+600";
 			score += 600;
-			Destroy(points, 1);
+			Destroy(points.gameObject, 1);
 			perroCagado.position = perro.position;
 			SetPositionX(perro, 3.423115f);
 		}
@@ -783,7 +784,7 @@ public class PoopGame : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator finishGame()
 	{
-		inGame = 4;
+		inGame = 2;
 		banner.Show();
 		if (score > PlayerPrefs.GetInt("Player Score"))
 		{
@@ -792,6 +793,7 @@ public class PoopGame : MonoBehaviour
 		SetPositionX(scoreBackground, 0.0525288f);
 		highScore.text = "Your score:\n" + score + "\npoints";
 		yield return new WaitForSeconds(1);
+		inGame = 4;
 	}
 
 	/// <summary>

@@ -171,6 +171,7 @@ public class GameTests
 		Assert.Empty(game.cacaArray);
 		Example.Run("wait 1.05");
 		Assert.DoesNotContain("text: +", Example.Screen());
+		Assert.DoesNotContain(Engine.scene, thing => thing.name == "plusScore(Clone)");
 		Assert.True(Find(kind.name + "Cagado").position.x < x);
 	}
 
@@ -191,8 +192,10 @@ public class GameTests
 		Assert.Contains("text: Your score: " + points + " points\nscoreBackground 0.05 0.00", screen);
 		Assert.Equal(points, PlayerPrefs.GetInt("Player Score"));
 		Example.Run("tap 0 0");
+		Assert.Contains("text: Your score", Example.Screen());
 		// The marked twin walks off first: a new round parks each passer-by at its twin.
 		Example.Run("wait 3");
+		Example.Run("tap 0 0");
 		Play();
 		for (int skips = 2; skips >= 0; skips--)
 		{
