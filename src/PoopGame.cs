@@ -355,7 +355,7 @@ public class PoopGame : MonoBehaviour
 					// afterwards to show 0.
 					if (skipped == 0)
 					{
-						StartCoroutine_Auto(finishGame());
+						StartCoroutine(finishGame());
 					}
 					marcadorError.text = "Skips: " + skipped;
 				}
@@ -373,7 +373,7 @@ public class PoopGame : MonoBehaviour
 					skipped--;
 					if (skipped == 0)
 					{
-						StartCoroutine_Auto(finishGame());
+						StartCoroutine(finishGame());
 					}
 					marcadorError.text = "Skips: " + skipped;
 				}
@@ -391,7 +391,7 @@ public class PoopGame : MonoBehaviour
 					skipped--;
 					if (skipped == 0)
 					{
-						StartCoroutine_Auto(finishGame());
+						StartCoroutine(finishGame());
 					}
 					marcadorError.text = "Skips: " + skipped;
 				}
@@ -409,7 +409,7 @@ public class PoopGame : MonoBehaviour
 					skipped--;
 					if (skipped == 0)
 					{
-						StartCoroutine_Auto(finishGame());
+						StartCoroutine(finishGame());
 					}
 					marcadorError.text = "Skips: " + skipped;
 				}
@@ -427,7 +427,7 @@ public class PoopGame : MonoBehaviour
 					skipped--;
 					if (skipped == 0)
 					{
-						StartCoroutine_Auto(finishGame());
+						StartCoroutine(finishGame());
 					}
 					marcadorError.text = "Skips: " + skipped;
 				}
@@ -445,7 +445,7 @@ public class PoopGame : MonoBehaviour
 					skipped--;
 					if (skipped == 0)
 					{
-						StartCoroutine_Auto(finishGame());
+						StartCoroutine(finishGame());
 					}
 					marcadorError.text = "Skips: " + skipped;
 				}
@@ -463,7 +463,7 @@ public class PoopGame : MonoBehaviour
 					skipped--;
 					if (skipped == 0)
 					{
-						StartCoroutine_Auto(finishGame());
+						StartCoroutine(finishGame());
 					}
 					marcadorError.text = "Skips: " + skipped;
 				}
@@ -481,7 +481,7 @@ public class PoopGame : MonoBehaviour
 					skipped--;
 					if (skipped == 0)
 					{
-						StartCoroutine_Auto(finishGame());
+						StartCoroutine(finishGame());
 					}
 					marcadorError.text = "Skips: " + skipped;
 				}
@@ -499,7 +499,7 @@ public class PoopGame : MonoBehaviour
 					skipped--;
 					if (skipped == 0)
 					{
-						StartCoroutine_Auto(finishGame());
+						StartCoroutine(finishGame());
 					}
 					marcadorError.text = "Skips: " + skipped;
 				}
@@ -517,7 +517,7 @@ public class PoopGame : MonoBehaviour
 					skipped--;
 					if (skipped == 0)
 					{
-						StartCoroutine_Auto(finishGame());
+						StartCoroutine(finishGame());
 					}
 					marcadorError.text = "Skips: " + skipped;
 				}
@@ -640,7 +640,7 @@ public class PoopGame : MonoBehaviour
 		if (vidas <= 0)
 		{
 			vidas = 0;
-			StartCoroutine_Auto(finishGame());
+			StartCoroutine(finishGame());
 		}
 	}
 

@@ -110,8 +110,6 @@ namespace UnityEngine
 
 		public void StartCoroutine(IEnumerator routine) => Engine.Step(this, routine);
 
-		public void StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
-
 		internal override Component Clone()
 		{
 			MonoBehaviour copy = (MonoBehaviour)base.Clone();
