@@ -29,9 +29,8 @@ public class Movement : MonoBehaviour {
  * ou menos diminua o tempo no caso eu só diminui o tempo por serem pequenos os movimentos e a 
  * diferença nao tão grande
  */
-        float i = transform.position.y +  inverso*( Time.deltaTime/10 );
         Vector3 v = transform.position;
-        v.y = i;
+        v.y = transform.position.y +  inverso*( Time.deltaTime/10 );
         transform.position = v;
         Debug.Log(transform.position.y - firstY);
        // Turn back once the offset reaches 0.1 or more; the check runs after the move, so the peak
@@ -47,11 +46,10 @@ public class Movement : MonoBehaviour {
             inverso=1;
            }  
        } 
-       // Horizontal speed is deltaTime/15 per second-fraction, slower than vertical (/10); at 60
+       // Horizontal speed is 1/15 of a unit a second, slower than vertical (1/10); at 60
        // fps that is about 0.0011 units per frame.
-       float i1 = transform.position.x +  inverso2*( Time.deltaTime/15 );
         Vector3 v2 = transform.position;
-        v2.x = i1;
+        v2.x = transform.position.x +  inverso2*( Time.deltaTime/15 );
         transform.position = v2;
          // Horizontal range is ±0.08 around firstX, narrower than the vertical ±0.1.
          if(!(transform.position.x-firstX<0.08f) ){
