@@ -110,9 +110,9 @@ public class PoopGame : MonoBehaviour
 		{
 			scoreText.text = score.ToString();
 		}
-		int x = 0;
+		int scrolledOff = 0;
 		delete = 0;
-		float y = 0;
+		float landedX = 0;
 		// Nine ground tiles spaced 0.62 apart; a tile passing x = -1.8 wraps to 3.5, so the strip
 		// loops without gaps.
 		for (int i = 0; i < 9; i++)
@@ -152,7 +152,7 @@ public class PoopGame : MonoBehaviour
 			if (!(poop.transform.position.y > -0.78f))
 			{
 				delete = 1;
-				y = poop.transform.position.x;
+				landedX = poop.transform.position.x;
 			}
 		}
 		// Ground droppings scroll with the ground; one past x = -1.76 is removed after the loop,
@@ -163,7 +163,7 @@ public class PoopGame : MonoBehaviour
 			SetPositionX(groundPoop.transform, groundPoop.transform.position.x - velocidadSuelo);
 			if (!(groundPoop.transform.position.x > -1.76f))
 			{
-				x = 1;
+				scrolledOff = 1;
 			}
 		}
 		// Removing index 0 assumes the first dropping in the list is the one that landed, which
@@ -175,18 +175,18 @@ public class PoopGame : MonoBehaviour
 			Destroy((UnityEngine.Object)cacaArray[0]);
 			cacaArray.RemoveAt(0);
 			delete = 0;
-			Transform landed = Instantiate(cacaSuelo, new Vector3(y, -0.78f, 1), Quaternion.identity) as Transform;
+			Transform landed = Instantiate(cacaSuelo, new Vector3(landedX, -0.78f, 1), Quaternion.identity) as Transform;
 			cacaSueloArray.Add(landed.gameObject);
 			vidas--;
 			numbers();
 		}
 		// Only the oldest ground dropping is removed per frame; it is the first to scroll off
 		// because all move at the same speed.
-		if (x == 1)
+		if (scrolledOff == 1)
 		{
 			Destroy((UnityEngine.Object)cacaSueloArray[0]);
 			cacaSueloArray.RemoveAt(0);
-			x = 0;
+			scrolledOff = 0;
 		}
 		if (Input.GetKeyDown("space") && inGame == 1)
 		{
