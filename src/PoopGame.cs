@@ -143,9 +143,8 @@ public class PoopGame : MonoBehaviour
 		}
 		// Droppings fall at 7x ground speed; when one reaches y = -0.78 only its x is kept, and a
 		// single landing is handled per frame even if several cross the line together.
-		foreach (object item in cacaArray)
+		foreach (GameObject poop in cacaArray)
 		{
-			GameObject poop = (GameObject)item;
 			Vector3 position = poop.transform.position;
 			position.y = position.y - velocidadSuelo * 7;
 			poop.transform.position = position;
@@ -157,9 +156,8 @@ public class PoopGame : MonoBehaviour
 		}
 		// Ground droppings scroll with the ground; one past x = -1.76 is removed after the loop,
 		// since the list cannot change while it is enumerated.
-		foreach (object item in cacaSueloArray)
+		foreach (GameObject groundPoop in cacaSueloArray)
 		{
-			GameObject groundPoop = (GameObject)item;
 			SetPositionX(groundPoop.transform, groundPoop.transform.position.x - velocidadSuelo);
 			if (!(groundPoop.transform.position.x > -1.76f))
 			{
