@@ -30,7 +30,7 @@ public class Movement : MonoBehaviour {
  * diferença nao tão grande
  */
         Vector3 v = transform.position;
-        v.y = transform.position.y +  inverso*( Time.deltaTime/10 );
+        v.y += inverso*( Time.deltaTime/10 );
         transform.position = v;
         Debug.Log(transform.position.y - firstY);
        // Turn back once the offset reaches 0.1 or more; the check runs after the move, so the peak
@@ -49,7 +49,7 @@ public class Movement : MonoBehaviour {
        // Horizontal speed is 1/15 of a unit a second, slower than vertical (1/10); at 60
        // fps that is about 0.0011 units per frame.
         Vector3 v2 = transform.position;
-        v2.x = transform.position.x +  inverso2*( Time.deltaTime/15 );
+        v2.x += inverso2*( Time.deltaTime/15 );
         transform.position = v2;
          // Horizontal range is ±0.08 around firstX, narrower than the vertical ±0.1.
          if(!(transform.position.x-firstX<0.08f) ){
